@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.ServiceModel.Channels;
+using System.ServiceModel;
+
+namespace ObjectRequestBroker
+{
+    internal partial class StreamReader : IDisposable
+    {
+        private System.IO.Stream _stream;
+        /// <summary>
+        /// Holds a boxed GCHandle, or null when none was taken.
+        /// </summary>
+        private ValueType _gcHandle;
+        private byte[] _buffer;
+
+        public StreamReader(System.IO.Stream stream, int bufferSize, [MarshalAs(UnmanagedType.U1)] bool pinEachRead)
+        {
+            this._stream = stream;
+            var buffer = new byte[bufferSize];
+            this._buffer = buffer;
+            this._gcHandle = null;
+            // Only when reads are not pinned one by one is a handle taken up front.
+            if ((!pinEachRead))
+            {
+                // A zero bufferSize throws here when pinEachRead is false.
+                var handle = GCHandle.Alloc(buffer[0], GCHandleType.Pinned);
+                this._gcHandle = handle;
+            }
+        }
+
+        private void Release()
+        {
+            this.ado();
+        }
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.ado();
+            }
+            else
+            {
+                this.ado();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            // Cleanup already ran, so the finalizer is skipped.
+            GC.SuppressFinalize(this);
+        }
+    }
+}
