@@ -2,6 +2,13 @@ using System.Diagnostics;
 using System.ServiceModel;
 
 
+[System.ServiceModel.ServiceContractAttribute(ConfigurationName="IQuery")]
+public interface IQuery {
+    
+    [System.ServiceModel.OperationContractAttribute()]
+    System.IO.Stream Query(System.IO.Stream request);
+}
+
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.5.0.0")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 public partial class QueryClient : System.ServiceModel.ClientBase<IQuery>, IQuery {

@@ -30,6 +30,20 @@ namespace ObjectRequestBroker
             }
         }
 
+        private void ado()
+        {
+            if (this._gcHandle != null)
+            {
+                ((GCHandle)this._gcHandle).Free();
+                this._gcHandle = null;
+            }
+        }
+
+        ~StreamReader()
+        {
+            this.Dispose(false);
+        }
+
         private void Release()
         {
             this.ado();
