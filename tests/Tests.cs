@@ -1,5 +1,7 @@
 using System.IO;
 using System.Reflection;
+using System.ServiceModel;
+using System.Text;
 using Xunit;
 
 namespace ObjectRequestBroker
@@ -18,6 +20,22 @@ namespace ObjectRequestBroker
             Assert.Null(Handle(reader));
             reader.Dispose();
             Assert.Null(Handle(new StreamReader(new MemoryStream(), 16, true)));
+        }
+    }
+
+    public class QueryClientTests
+    {
+        [Fact]
+        public void QuerySendsTheRequestAndReturnsTheAnswer()
+        {
+            var url = "http://localhost:8731/Query";
+            var host = new ServiceHost(typeof(QueryService));
+            host.AddServiceEndpoint(typeof(IQuery), new BasicHttpBinding(), url);
+            host.Open();
+            var client = new QueryClient(new BasicHttpBinding(), new EndpointAddress(url));
+            var answer = client.Query(new MemoryStream(Encoding.UTF8.GetBytes("find 42")));
+            Assert.Equal("find 42", new System.IO.StreamReader(answer).ReadToEnd());
+            host.Close();
         }
     }
 }
