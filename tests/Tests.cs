@@ -1,5 +1,6 @@
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.ServiceModel;
 using System.Text;
 using Xunit;
@@ -15,7 +16,8 @@ namespace ObjectRequestBroker
         public void DisposeFreesTheHandleTakenUpFront()
         {
             var reader = new StreamReader(new MemoryStream(), 16, false);
-            Assert.NotNull(Handle(reader));
+            var buffer = typeof(StreamReader).GetField("_buffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reader);
+            Assert.Same(buffer, ((GCHandle)Handle(reader)).Target);
             reader.Dispose();
             Assert.Null(Handle(reader));
             reader.Dispose();

@@ -24,8 +24,7 @@ namespace ObjectRequestBroker
             // Only when reads are not pinned one by one is a handle taken up front.
             if ((!pinEachRead))
             {
-                // A zero bufferSize throws here when pinEachRead is false.
-                var handle = GCHandle.Alloc(buffer[0], GCHandleType.Pinned);
+                var handle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
                 this._gcHandle = handle;
             }
         }
