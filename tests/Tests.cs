@@ -9,19 +9,18 @@ namespace ObjectRequestBroker
 {
     public class StreamReaderTests
     {
-        static object Handle(StreamReader reader) => typeof(StreamReader)
-            .GetField("_gcHandle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reader);
+        static object Field(StreamReader reader, string name) => typeof(StreamReader)
+            .GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reader);
 
         [Fact]
         public void DisposeFreesTheHandleTakenUpFront()
         {
             var reader = new StreamReader(new MemoryStream(), 16, false);
-            var buffer = typeof(StreamReader).GetField("_buffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reader);
-            Assert.Same(buffer, ((GCHandle)Handle(reader)).Target);
+            Assert.Same(Field(reader, "_buffer"), ((GCHandle)Field(reader, "_gcHandle")).Target);
             reader.Dispose();
-            Assert.Null(Handle(reader));
+            Assert.Null(Field(reader, "_gcHandle"));
             reader.Dispose();
-            Assert.Null(Handle(new StreamReader(new MemoryStream(), 16, true)));
+            Assert.Null(Field(new StreamReader(new MemoryStream(), 16, true), "_gcHandle"));
         }
     }
 
