@@ -1,8 +1,5 @@
 using System;
-using System.IO;
 using System.Runtime.InteropServices;
-using System.ServiceModel.Channels;
-using System.ServiceModel;
 
 namespace ObjectRequestBroker
 {
