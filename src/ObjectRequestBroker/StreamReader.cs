@@ -15,14 +15,12 @@ namespace ObjectRequestBroker
         public StreamReader(System.IO.Stream stream, int bufferSize, [MarshalAs(UnmanagedType.U1)] bool pinEachRead)
         {
             this._stream = stream;
-            var buffer = new byte[bufferSize];
-            this._buffer = buffer;
+            this._buffer = new byte[bufferSize];
             this._gcHandle = null;
             // Only when reads are not pinned one by one is a handle taken up front.
-            if ((!pinEachRead))
+            if (!pinEachRead)
             {
-                var handle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
-                this._gcHandle = handle;
+                this._gcHandle = GCHandle.Alloc(this._buffer, GCHandleType.Pinned);
             }
         }
 
